@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns the persistent music object only when none is found.
+/// </summary>
+public class MusicGenerator : MonoBehaviour
+{
+	public GameObject music;
+
+	void Start()
+	{
+		// This check stops a second copy only if the spawned music object carries the
+		// GameController tag.
+		var GameController = GameObject.FindGameObjectWithTag("GameController");
+		if(!GameController)
+			Instantiate(music, Vector3.zero, Quaternion.identity);
+	}
+}
