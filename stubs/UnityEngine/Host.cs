@@ -82,7 +82,7 @@ namespace UnityEngine
         public static bool Send(GameObject go, string method, object value = null)
         {
             bool taken = false;
-            foreach (Component c in go.components.ToArray())
+            foreach (Component c in go.components)
                 taken |= Call(c, method, value);
             return taken;
         }
