@@ -11,8 +11,6 @@ public class GreenBot : MonoBehaviour
     {
         if (other.gameObject.name == "GreenTop" || other.gameObject.tag == "border")
             flag = true;
-        else
-            flag = false;
     }
     void OnTriggerExit2D(Collider2D other)
     {
@@ -20,14 +18,12 @@ public class GreenBot : MonoBehaviour
             flag = false;
     }
     /// <summary>
-    /// Runs every physics step. Touching any other collider clears the flag until a match is seen
-    /// again.
+    /// Runs every physics step. Touching any other collider leaves the flag as it is, so a match
+    /// that still touches keeps it set.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
     {
         if (other.gameObject.name == "GreenTop" || other.gameObject.tag == "border")
             flag = true;
-        else
-            flag = false;
     }
 }

@@ -89,12 +89,13 @@ using UnityEngine.SceneManagement;
         }
 
         /// <summary>
-        /// Hides the start panel while the quit panel is up so only one is shown.
+        /// Hides the start and highscores panels while the quit panel is up so only one is shown.
         /// </summary>
         public void QuitGameScreen()
         {
             quitScreen.SetActive(true);
             startScreen.SetActive(false);
+            highscoresScreen.SetActive(false);
         }
 
         public void QuitGame()

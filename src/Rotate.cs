@@ -30,7 +30,7 @@ public class Rotate : MonoBehaviour {
 			randomArc = 270; 
 		}
 
-		rotator = new Vector3 (transform.rotation.x, transform.rotation.y, randomArc);
+		rotator = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, randomArc);
 		transform.eulerAngles = rotator;
 	}
 	

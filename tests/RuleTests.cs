@@ -15,7 +15,8 @@ public class RuleTests : GameTest
     }
 
     /// <summary>
-    /// Each sensor type, with a sensor of the same type (no match) and its other half.
+    /// Each sensor type, with a sensor of the same type (no match) and its other half. A collider
+    /// that is no match leaves the flag as it is.
     /// </summary>
     [Theory]
     [InlineData("Tile1/GreenTop", "Tile3/GreenTop", "Tile2/GreenBot")]
@@ -26,14 +27,15 @@ public class RuleTests : GameTest
     [InlineData("Tile1/BlueBot", "Tile2/BlueBot", "Tile5/BlueTop")]
     [InlineData("Tile2/RedTop", "Tile3/RedTop", "Tile1/RedBot")]
     [InlineData("Tile1/RedBot", "Tile4/RedBot", "Tile2/RedTop")]
-    public void SensorFlagsItsOtherHalfOrABorderAndClearsOnAnythingElse(string sensor, string same, string otherHalf)
+    public void SensorFlagsItsOtherHalfOrABorderWhileOneTouches(string sensor, string same, string otherHalf)
     {
         Play("wait 5", "click Home Go", $"touch {sensor} Border1");
         Assert.True(Flag(sensor));
         Play($"touch {sensor} {same}");
+        Assert.True(Flag(sensor));
+        Play($"part {sensor} Border1");
         Assert.False(Flag(sensor));
-        Play($"part {sensor} {same}", $"part {sensor} Border1");
-        Assert.False(Flag(sensor));
+        Play($"part {sensor} {same}");
         Play($"touch {sensor} {otherHalf}");
         Assert.True(Flag(sensor) && Flag(otherHalf));
         Play($"part {sensor} {otherHalf}");

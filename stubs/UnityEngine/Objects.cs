@@ -190,27 +190,6 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The quaternion of eulerAngles, turned about z, then x, then y.
-        /// </summary>
-        public Quaternion rotation
-        {
-            get
-            {
-                float r = MathF.PI / 360f;
-                float cx = MathF.Cos(eulerAngles.x * r), sx = MathF.Sin(eulerAngles.x * r);
-                float cy = MathF.Cos(eulerAngles.y * r), sy = MathF.Sin(eulerAngles.y * r);
-                float cz = MathF.Cos(eulerAngles.z * r), sz = MathF.Sin(eulerAngles.z * r);
-                return new Quaternion
-                {
-                    x = sx * cy * cz + cx * sy * sz,
-                    y = cx * sy * cz - sx * cy * sz,
-                    z = cx * cy * sz - sx * sy * cz,
-                    w = cx * cy * cz + sx * sy * sz
-                };
-            }
-        }
-
-        /// <summary>
         /// Moves this under p, as its last child; null makes it a root.
         /// </summary>
         public void SetParent(Transform p)
