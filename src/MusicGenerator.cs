@@ -11,8 +11,7 @@ public class MusicGenerator : MonoBehaviour
 	{
 		// This check stops a second copy only if the spawned music object carries the
 		// GameController tag.
-		var GameController = GameObject.FindGameObjectWithTag("GameController");
-		if(!GameController)
+		if(!GameObject.FindGameObjectWithTag("GameController"))
 			Instantiate(music, Vector3.zero, Quaternion.identity);
 	}
 }
